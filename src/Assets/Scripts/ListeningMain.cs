@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ListeningMain : MonoBehaviour {
+
+		public void OnPipe(){
+
+				print ("OnPipe");
+				Application.LoadLevel(1);
+		}
+
+}
