@@ -61,11 +61,11 @@ public class ListeningControl : MonoBehaviour {
 		}
 
 		void AddTransparentBG(){
-
+				_SpriteTransparentBG.transform.localPosition = new Vector3(0,0,0);
 		}
 
 		void DelTransparentBG(){
-				
+				_SpriteTransparentBG.transform.localPosition = new Vector3(2000,0,0);
 		}
 
 		public void OnPhysical(){

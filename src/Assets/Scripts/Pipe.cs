@@ -62,7 +62,6 @@ public class Pipe : MonoBehaviour {
 
 				int _int = PlayerPrefs.GetInt("player_physical");
 				_int-=6;
-				PlayerPrefs.SetInt("player_physical",_int);
 
 				if (_int < 0) {
 						int _gold = PlayerPrefs.GetInt ("player_gold");
@@ -81,6 +80,7 @@ public class Pipe : MonoBehaviour {
 						return;
 				}
 
+				PlayerPrefs.SetInt("player_physical",_int);
 				PlayerPrefs.SetInt ("game_section", _pipeNumber);
 				
 				Application.LoadLevel(2);
