@@ -19,8 +19,7 @@ public static class Host
 	//像编辑器那样播放某一关
 	public static void Load(int level)
 	{
-		Application.LoadLevel(level);
-		Application.Frame();
+		Application.Play(level);
 	}
 
 	//悬停、按下的一帧、松开的一帧，能点到就 OnClick

@@ -46,13 +46,12 @@ namespace UnityEngine
 				}
 			}
 			Input.mouseDown = Input.mouseUp = false;
-			if (_nextLevel >= 0) Load();
+			if (_nextLevel >= 0) Play(_nextLevel);
 		}
 
-		//销毁没有保留的物体，搭建关卡，再让新组件 Awake
-		static void Load()
+		//马上载入：销毁没有保留的物体，搭建关卡，再让新组件 Awake
+		public static void Play(int level)
 		{
-			int level = _nextLevel;
 			_nextLevel = -1;
 			foreach (GameObject go in GameObject._all.ToArray())
 			{
