@@ -85,6 +85,8 @@ public static class Levels
 		listening._PanelIAP = panels[4];
 		listening._PanelPhysical = panels[5];
 		listening._SpritePhysical = Button("SpritePhysical", panels[5].gameObject, listening.OnAddPhysical);
+		//购买按钮打开面板时才决定能不能点
+		listening._SpritePhysical.GetComponent<BoxCollider>().size = Vector3.zero;
 		Button("ButtonClose", null, listening.OnClose);
 		//五个关卡入口
 		home._SpritePipe = new UISprite[5];
