@@ -75,7 +75,7 @@ public static class Host
 	{
 		text.Append(indent + transform.name + " " + transform.localPosition);
 		UILabel label = transform.GetComponent<UILabel>();
-		if (label) text.Append(" text=\"" + label.text + "\"");
+		if (label) text.Append(" text=\"" + label.text + "\"" + (label.enabled ? string.Empty : " hidden"));
 		UISprite sprite = transform.GetComponent<UISprite>();
 		if (sprite) text.Append(" sprite=" + sprite.spriteName + (sprite.enabled ? string.Empty : " hidden") + " fill=" + sprite.fillAmount);
 		TweenAlpha alpha = transform.GetComponent<TweenAlpha>();
