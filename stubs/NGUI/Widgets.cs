@@ -39,12 +39,11 @@ public static class UICamera
 {
 	public static GameObject hoveredObject;
 
-	//鼠标移到物体上：有非零的碰撞体、且 UISprite 没被关掉，才碰得到
+	//鼠标移到物体上：有非零的碰撞体才碰得到，UISprite 关掉也碰得到
 	public static void Hover(GameObject go)
 	{
 		BoxCollider box = go ? go.GetComponent<BoxCollider>() : null;
-		UISprite sprite = box ? go.GetComponent<UISprite>() : null;
-		bool hit = box && (box.size.x != 0 || box.size.y != 0) && (sprite == null || sprite.enabled);
+		bool hit = box && (box.size.x != 0 || box.size.y != 0);
 		hoveredObject = hit ? go : null;
 	}
 

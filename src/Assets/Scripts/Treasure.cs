@@ -53,6 +53,7 @@ public class Treasure : MonoBehaviour {
 
 		void OnClick(){
 
+				if(System.DateTime.Now.Ticks/10000/1000 - long.Parse(PlayerPrefs.GetString("treasure_time")) < 21600) return;
 				int _int = PlayerPrefs.GetInt("player_gold");
 				_int+=100;
 				PlayerPrefs.SetInt("player_gold",_int);
