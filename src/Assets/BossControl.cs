@@ -13,7 +13,7 @@ public class BossControl : MonoBehaviour
 	//对战模块控制，显示伤害
 	public MatchControl _matchControl;
 	
-	public void StartAnimtaion() {
+	public void StartAnimation() {
 		InitData();
 		_isAnimation = true;
 	}

@@ -129,7 +129,7 @@ public class GameConfig : MonoBehaviour {
         return _levelGold[idx];
     }
     //获取完成每怪奖励铜钱
-    public int GetlevelTheyGold(int idx){
+    public int GetLevelTheyGold(int idx){
         return _levelTheyGold[idx];
     }
 }

@@ -208,7 +208,7 @@ public class GameControl : MonoBehaviour {
 				{
 					scaleTime = scaleTime + 0;
 					_energySumCount[_type] ++;
-					titled.Rremove(scaleTime);
+					titled.Remove(scaleTime);
 				}
 			}
 			titled.ResetColor();

@@ -23,7 +23,7 @@ public class HeroControl : MonoBehaviour
 		_bossControl = _boss.GetComponent<BossControl>();
 	}
 	
-	public void StartAnimtaion() {
+	public void StartAnimation() {
 		InitData();
 		_isAnimation = true;
 	}
@@ -50,7 +50,7 @@ public class HeroControl : MonoBehaviour
 			if(_elapsedTime >= _atkPointMaxTime){
 				if (_isAtkPointMaxTime)
 				{
-					_bossControl.StartAnimtaion();
+					_bossControl.StartAnimation();
 				}
 				_isAtkPointMaxTime = false;
 			}

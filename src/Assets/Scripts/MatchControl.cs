@@ -124,7 +124,7 @@ public class MatchControl : MonoBehaviour {
 		void FixedUpdate(){
 				
 				if(_isAtk){
-						_heroControl.StartAnimtaion();
+						_heroControl.StartAnimation();
 						_isAtk = false;
 				}
 		}

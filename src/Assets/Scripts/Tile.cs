@@ -15,7 +15,7 @@ public class Tile : MonoBehaviour {
 
 		}
 
-		public Vector3 getLocalPostition(){
+		public Vector3 getLocalPosition(){
 				return this.transform.localPosition;
 		}
 		
@@ -70,9 +70,9 @@ public class Tile : MonoBehaviour {
 		
 		}
 
-		private Vector3 ScreenToWorld(Vector3 postion){
+		private Vector3 ScreenToViewport(Vector3 position){
 				
-				return Camera.main.ScreenToViewportPoint(postion);
+				return Camera.main.ScreenToViewportPoint(position);
 
 		}
 
@@ -114,7 +114,7 @@ public class Tile : MonoBehaviour {
 				_index = index;
 		}
 
-		public void Rremove(float time){
+		public void Remove(float time){
 
 				for (int i=1; i<=8; i++) {
 						
