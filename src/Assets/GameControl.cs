@@ -45,8 +45,8 @@ public class GameControl : MonoBehaviour {
 	void Start () {
 		_index = new List<Tile>();
 		for(int i = 0;i < _gen_count;i++){
-			Tile titled = GameObject.Find("SpriteTile"+(i+1)).GetComponent<Tile>();
-			titled.InitTile(Random.Range(0,5)%5,i+1);
+			Tile tile = GameObject.Find("SpriteTile"+(i+1)).GetComponent<Tile>();
+			tile.InitTile(Random.Range(0,5)%5,i+1);
 		}
 		UILabel labelTheyCount = GameObject.Find("LabelTheyCount").GetComponent<UILabel>();
 		labelTheyCount.text = string.Empty+_they_count;
@@ -140,8 +140,8 @@ public class GameControl : MonoBehaviour {
 			UISprite[] sprites = GameObject.Find("PanelLine"+c).GetComponentsInChildren<UISprite>();
 			foreach (UISprite sprite in sprites)
 			{
-				Tile titled = sprite.GetComponent<Tile>();
-				list.Add(titled.GetIndex());
+				Tile tile = sprite.GetComponent<Tile>();
+				list.Add(tile.GetIndex());
 			}
 			list.Sort();
 			for(var i = 0;i < 7;i++)
@@ -150,30 +150,30 @@ public class GameControl : MonoBehaviour {
 				UISprite[] sprites1 = GameObject.Find("PanelLine"+c).GetComponentsInChildren<UISprite>();
 				foreach (UISprite sprite in sprites1)
 				{
-					Tile titled = sprite.GetComponent<Tile>();
-					if (list[i] == titled.GetIndex()){
+					Tile tile = sprite.GetComponent<Tile>();
+					if (list[i] == tile.GetIndex()){
 						if(list[i] == 100){
 
-							titled.transform.localPosition = GameObject.Find("PanelLine"+c).transform.Find("LabelNumber8").GetComponent<UILabel>().transform.localPosition;
+							tile.transform.localPosition = GameObject.Find("PanelLine"+c).transform.Find("LabelNumber8").GetComponent<UILabel>().transform.localPosition;
 							
 							//执行动态效果
-							TweenPosition tweenPosition = titled.GetComponent<TweenPosition>();
-							tweenPosition.from = titled.transform.localPosition;
+							TweenPosition tweenPosition = tile.GetComponent<TweenPosition>();
+							tweenPosition.from = tile.transform.localPosition;
 							tweenPosition.to = GameObject.Find("PanelLine"+c).transform.Find("LabelNumber"+(i+1)).GetComponent<UILabel>().transform.localPosition;
 							
 							tweenPosition.ResetToBeginning();
 							tweenPosition.Play(true);
 							
-							titled.InitTile(Random.Range(0,5)%5,index);
+							tile.InitTile(Random.Range(0,5)%5,index);
 						}else{
-							TweenPosition tweenPosition = titled.GetComponent<TweenPosition>();
-							tweenPosition.from = titled.transform.localPosition;
+							TweenPosition tweenPosition = tile.GetComponent<TweenPosition>();
+							tweenPosition.from = tile.transform.localPosition;
 							tweenPosition.to = GameObject.Find("PanelLine"+c).transform.Find("LabelNumber"+(i+1)).GetComponent<UILabel>().transform.localPosition;
 							
 							tweenPosition.ResetToBeginning();
 							tweenPosition.Play(true);
 							
-							titled.SetIndex(index);
+							tile.SetIndex(index);
 						}
 						break;
 					}
@@ -200,18 +200,17 @@ public class GameControl : MonoBehaviour {
 		UISprite[] sprites = GameObject.Find("PanelGrid").GetComponentsInChildren<UISprite>();
 		foreach (UISprite sprite in sprites)
 		{
-			Tile titled = sprite.GetComponent<Tile>();
+			Tile tile = sprite.GetComponent<Tile>();
 			if (_index.Count <= 2)
-				titled.ResetMove();
+				tile.ResetMove();
 			else{
-				if (titled.GetMove())
+				if (tile.GetMove())
 				{
-					scaleTime = scaleTime + 0;
 					_energySumCount[_type] ++;
-					titled.Remove(scaleTime);
+					tile.Remove(scaleTime);
 				}
 			}
-			titled.ResetColor();
+			tile.ResetColor();
 		}
 	}
 	//宝石达到9的倍数显示填充
@@ -231,7 +230,7 @@ public class GameControl : MonoBehaviour {
 	}
     //游戏清理处理结束
 	//暂停按钮处理
-    private bool OnButton()
+    private bool OnButtonDown()
     {
 		print("OnButton");
         GameObject go = UICamera.hoveredObject;
@@ -261,7 +260,7 @@ public class GameControl : MonoBehaviour {
 	}
     
     //暂停按钮处理
-    private bool OnButtonDown()
+    private bool OnButtonUp()
     {
 		print("OnButton");
         GameObject go = UICamera.hoveredObject;
@@ -339,7 +338,7 @@ public class GameControl : MonoBehaviour {
         if (Input.GetMouseButtonDown(0))
         {
 			print("GetMouseButtonDown");
-            if (OnButton()){
+            if (OnButtonDown()){
 				return;
 			}
 			isDrag = true;			
@@ -347,7 +346,7 @@ public class GameControl : MonoBehaviour {
         if (Input.GetMouseButtonUp(0))
         {
 			print("GetMouseButtonUp");
-			if (OnButtonDown()){
+			if (OnButtonUp()){
 				return;
 			}
 			DoneDrag();
@@ -356,32 +355,32 @@ public class GameControl : MonoBehaviour {
 
         if (isDrag && UICamera.hoveredObject)
         {
-            Tile titled = UICamera.hoveredObject.GetComponent<Tile>();
-            if (titled) 
+            Tile tile = UICamera.hoveredObject.GetComponent<Tile>();
+            if (tile) 
 			{
 				//设置手第一次点的类型
 				if(_type == -1)
 				{
 					_index.Clear();
-					titled.DrawTo(_index.Count,-1);
-					_type = titled.GetGemType();
-					_index.Add(titled);
+					tile.DrawTo(_index.Count,-1);
+					_type = tile.GetGemType();
+					_index.Add(tile);
 					CalculateDamage();
 					for(int i = 0;i < _gen_count;i++){
-						Tile titled1 = GameObject.Find("SpriteTile"+(i+1)).GetComponent<Tile>();
-						if(titled1.GetGemType() != _type){
-							titled1.SetColor();
+						Tile tile1 = GameObject.Find("SpriteTile"+(i+1)).GetComponent<Tile>();
+						if(tile1.GetGemType() != _type){
+							tile1.SetColor();
 						}
 					}
 				}else{
 					//判断手第一次点的类型是否和第二次点击类一样
-					if (_type == titled.GetGemType())
+					if (_type == tile.GetGemType())
 					{
                         //判断是否存在重复点击
-						if(_index.Contains(titled))
+						if(_index.Contains(tile))
 						{
                             //判断是否为前一次点击物体
-							if (_index.Count >= 2 && _index[_index.Count - 2] == titled)
+							if (_index.Count >= 2 && _index[_index.Count - 2] == tile)
 							{
 								_index[_index.Count - 1].Draw2To();
 								_index.Remove(_index[_index.Count - 1]);
@@ -390,9 +389,9 @@ public class GameControl : MonoBehaviour {
 						}
 						else
 						{
-							if (titled.DrawTo(_index.Count,_index[_index.Count - 1].GetIndex()))
+							if (tile.DrawTo(_index.Count,_index[_index.Count - 1].GetIndex()))
 							{
-								_index.Add(titled);
+								_index.Add(tile);
 								CalculateDamage();
 							}
 						}
