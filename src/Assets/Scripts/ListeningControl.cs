@@ -38,9 +38,9 @@ public class ListeningControl : MonoBehaviour {
 		
 		public void TweenTest(){
 
-				TweenPosition _TPositon = GameObject.Find("Sprite1").GetComponent<TweenPosition>();
-				_TPositon.from = GameObject.Find("Sprite1").GetComponent<UISprite>().transform.localPosition;
-				_TPositon.Play (true);
+				TweenPosition _tweenPosition = GameObject.Find("Sprite1").GetComponent<TweenPosition>();
+				_tweenPosition.from = GameObject.Find("Sprite1").GetComponent<UISprite>().transform.localPosition;
+				_tweenPosition.Play (true);
 				print("TweenTest");
 		}
 
@@ -95,10 +95,10 @@ public class ListeningControl : MonoBehaviour {
 				_labelPhysical.text = string.Empty+60;
 				PlayerPrefs.SetInt("player_physical",60);
 
-				int _int = PlayerPrefs.GetInt("player_gold");
-				_int-=300;
-				PlayerPrefs.SetInt("player_gold",_int);
-				_labelGold.text = string.Empty+_int;
+				int _gold = PlayerPrefs.GetInt("player_gold");
+				_gold-=300;
+				PlayerPrefs.SetInt("player_gold",_gold);
+				_labelGold.text = string.Empty+_gold;
 				
 				_SpritePhysical.spriteName = "image_task_unawark";
 				_SpritePhysical.GetComponent<UIButton>().normalSprite = "image_task_unawark";

@@ -60,10 +60,10 @@ public class Pipe : MonoBehaviour {
 	
 				print("number:"+_pipeNumber+",name:"+_sprite.name);
 
-				int _int = PlayerPrefs.GetInt("player_physical");
-				_int-=6;
+				int _physical = PlayerPrefs.GetInt("player_physical");
+				_physical-=6;
 
-				if (_int < 0) {
+				if (_physical < 0) {
 						int _gold = PlayerPrefs.GetInt ("player_gold");
 						if (_labelPhysical.text == "60" || _gold < 300) {
 								
@@ -80,7 +80,7 @@ public class Pipe : MonoBehaviour {
 						return;
 				}
 
-				PlayerPrefs.SetInt("player_physical",_int);
+				PlayerPrefs.SetInt("player_physical",_physical);
 				PlayerPrefs.SetInt ("game_section", _pipeNumber);
 				
 				Application.LoadLevel(2);

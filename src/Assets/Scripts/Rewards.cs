@@ -56,10 +56,10 @@ public class Rewards : MonoBehaviour {
 
 		void OnClick(){
 		
-				int _int = PlayerPrefs.GetInt("player_gold");
-				_int+=200;
-				PlayerPrefs.SetInt("player_gold",_int);
-				_labelGold.text = string.Empty+_int;
+				int _gold = PlayerPrefs.GetInt("player_gold");
+				_gold+=200;
+				PlayerPrefs.SetInt("player_gold",_gold);
+				_labelGold.text = string.Empty+_gold;
 
 				print ("_rewardsKey:"+_rewardsKey);
 				PlayerPrefs.SetInt (_rewardsKey, 1);

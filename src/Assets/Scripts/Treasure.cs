@@ -40,9 +40,9 @@ public class Treasure : MonoBehaviour {
 
 				}else{
 			
-						long _l = 21600 -(System.DateTime.Now.Ticks/10000/1000 - _time);  
+						long _remaining = 21600 -(System.DateTime.Now.Ticks/10000/1000 - _time);  
 
-						System.TimeSpan _ts = new System.TimeSpan(0,0,(int)_l);
+						System.TimeSpan _ts = new System.TimeSpan(0,0,(int)_remaining);
 
 						_SpriteRewards.enabled = false;
 
@@ -54,10 +54,10 @@ public class Treasure : MonoBehaviour {
 		void OnClick(){
 
 				if(System.DateTime.Now.Ticks/10000/1000 - long.Parse(PlayerPrefs.GetString("treasure_time")) < 21600) return;
-				int _int = PlayerPrefs.GetInt("player_gold");
-				_int+=100;
-				PlayerPrefs.SetInt("player_gold",_int);
-				_labelGold.text = string.Empty+_int;
+				int _gold = PlayerPrefs.GetInt("player_gold");
+				_gold+=100;
+				PlayerPrefs.SetInt("player_gold",_gold);
+				_labelGold.text = string.Empty+_gold;
 
 				_LabelGold.text = "获得金币 100";
 
