@@ -151,7 +151,7 @@ public class RuleTests : Play
 	[Fact]
 	public void TheChestOpensAgainAfterSixHours()
 	{
-		long now = DateTime.Now.Ticks / 10000 / 1000;
+		long now = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
 		PlayerPrefs.SetString("treasure_time", (now - 21590).ToString());
 		Host.Click("ButtonStart");
 		Host.Click("ButtonTreasure");

@@ -7,7 +7,7 @@ public class GameListening : MonoBehaviour {
 	//宝石点击监听处理;
 	public void OnSpriteButton () {
 		GameControl gameControl = GameObject.Find("PanelGrid").GetComponent<GameControl>();
-		print("OnSpriteButton"+base.name+","+_index+","+gameControl.GetIndex());
+		print("OnSpriteButton"+name+","+_index+","+gameControl.GetIndex());
 		_index++;
 		if (_index == gameControl.GetIndex())
 		{

@@ -61,7 +61,7 @@ public class ListeningControl : MonoBehaviour {
 		}
 
 		void AddTransparentBG(){
-				_SpriteTransparentBG.transform.localPosition = new Vector3(0,0,0);
+				_SpriteTransparentBG.transform.localPosition = Vector3.zero;
 		}
 
 		void DelTransparentBG(){
@@ -85,7 +85,7 @@ public class ListeningControl : MonoBehaviour {
 						_SpritePhysical.GetComponent<UIButton>().normalSprite = "button_strength_buy";
 				}
 				
-				_PanelPhysical.transform.localPosition = new Vector3(0,0,0);
+				_PanelPhysical.transform.localPosition = Vector3.zero;
 		}
 
 		public void OnAddPhysical(){
@@ -115,7 +115,7 @@ public class ListeningControl : MonoBehaviour {
 		public void OnSkill(){
 				
 				AddTransparentBG ();
-				_PanelSkill.transform.localPosition = new Vector3(0,0,0);
+				_PanelSkill.transform.localPosition = Vector3.zero;
 		}
 		public void OnCloseSkill(){
 
@@ -126,7 +126,7 @@ public class ListeningControl : MonoBehaviour {
 		public void OnTask(){
 				
 				AddTransparentBG ();
-				_PanelTask.transform.localPosition = new Vector3(0,0,0);
+				_PanelTask.transform.localPosition = Vector3.zero;
 		}
 		public void OnCloseTask(){
 				
@@ -137,7 +137,7 @@ public class ListeningControl : MonoBehaviour {
 		public void OnTreasure(){
 				
 				AddTransparentBG ();
-				_PanelTreasure.transform.localPosition = new Vector3(0,0,0);
+				_PanelTreasure.transform.localPosition = Vector3.zero;
 		}
 		public void OnCloseTreasure(){
 				
@@ -148,7 +148,7 @@ public class ListeningControl : MonoBehaviour {
 		public void OnStore(){
 				
 				AddTransparentBG ();
-				_PanelStore.transform.localPosition = new Vector3(0,0,0);
+				_PanelStore.transform.localPosition = Vector3.zero;
 		}
 		public void OnCloseStore(){
 				
@@ -159,7 +159,7 @@ public class ListeningControl : MonoBehaviour {
 		public void OnIAP(){
 				
 				AddTransparentBG ();
-				_PanelIAP.transform.localPosition = new Vector3(0,0,0);
+				_PanelIAP.transform.localPosition = Vector3.zero;
 		}
 		public void OnCloseIAP(){
 				

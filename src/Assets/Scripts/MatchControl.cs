@@ -51,7 +51,7 @@ public class MatchControl : MonoBehaviour {
 
 				if (remainingHP > 0) {
 						_uiLabelBossHP.text = remainingHP + "/" + boss_hp;
-						_uiSpriteBossHP.GetComponent<UISlider>().value = (float)remainingHP/(float)boss_hp;
+						_uiSpriteBossHP.GetComponent<UISlider>().value = (float)remainingHP/boss_hp;
 				} else {
 						_uiLabelBossHP.text = "0/" + boss_hp;
 						_uiSpriteBossHP.GetComponent<UISlider>().value = 0.0f;

@@ -76,7 +76,7 @@ public class Pipe : MonoBehaviour {
 								_SpritePhysical.GetComponent<UIButton> ().normalSprite = "button_strength_buy";
 						}
 
-						_PanelPhysical.transform.localPosition = new Vector3 (0, 0, 0);
+						_PanelPhysical.transform.localPosition = Vector3.zero;
 						return;
 				}
 

@@ -30,8 +30,8 @@ public class Treasure : MonoBehaviour {
 	void Update () {
 		
 			
-				_time = long.Parse(PlayerPrefs.GetString("treasure_time").ToString());
-				if(System.DateTime.Now.Ticks/10000/1000 - _time >= 21600){
+				_time = long.Parse(PlayerPrefs.GetString("treasure_time"));
+				if(System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond - _time >= 21600){
 
 						_SpriteAperture.enabled = true;
 
@@ -40,7 +40,7 @@ public class Treasure : MonoBehaviour {
 
 				}else{
 			
-						long _remaining = 21600 -(System.DateTime.Now.Ticks/10000/1000 - _time);  
+						long _remaining = 21600 -(System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond - _time);  
 
 						System.TimeSpan _ts = new System.TimeSpan(0,0,(int)_remaining);
 
@@ -53,7 +53,7 @@ public class Treasure : MonoBehaviour {
 
 		void OnClick(){
 
-				if(System.DateTime.Now.Ticks/10000/1000 - long.Parse(PlayerPrefs.GetString("treasure_time")) < 21600) return;
+				if(System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond - long.Parse(PlayerPrefs.GetString("treasure_time")) < 21600) return;
 				int _gold = PlayerPrefs.GetInt("player_gold");
 				_gold+=100;
 				PlayerPrefs.SetInt("player_gold",_gold);
@@ -62,6 +62,6 @@ public class Treasure : MonoBehaviour {
 				_LabelGold.text = "获得金币 100";
 
 				print ("OnClick"+long.Parse(PlayerPrefs.GetString("treasure_time")));
-				PlayerPrefs.SetString("treasure_time", (System.DateTime.Now.Ticks/10000/1000).ToString());
+				PlayerPrefs.SetString("treasure_time", (System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond).ToString());
 		}
 }
