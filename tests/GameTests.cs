@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 //每项工作一个测试，从第 0 关开始
-public class JobTests : Play
+public class GameTests : Play
 {
 	[Fact]
 	public void FirstLaunchSetsUpANewPlayerAndALaterOneKeepsTheSave()
